@@ -17,7 +17,8 @@ public class BloodUpScripts : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Life only rises in state 1 or 3 and stops at 10. BloodK and self-destruction always run.
+	/// The defender's life rises: yLive in state 1, bLive in state 3, stopping at 10. BloodK and
+	/// self-destruction always run.
 	/// </summary>
 	public void BloodUpUp(){//Blood +1
 		if(
@@ -27,8 +28,8 @@ public class BloodUpScripts : MonoBehaviour {
 		
 		if(
 		wizardShotScripts.swichInt == 3 &&//swichInt is state3 World
-		wizardShotScripts.yLive < 10//yLive < 10;
-		){wizardShotScripts.yLive +=1;}//yLive +1
+		wizardShotScripts.bLive < 10//bLive < 10;
+		){wizardShotScripts.bLive +=1;}//bLive +1
 		
 		wizardShotScripts.BloodK();
 		Destroy(gameObject);
