@@ -35,7 +35,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		internal static IEnumerable<GameObject> Active() => scene.Where(g => g.activeInHierarchy).ToList();
+		internal static IEnumerable<GameObject> Active() => scene.Where(g => g.activeInHierarchy);
 
 		internal static void Load(string name)
 		{
