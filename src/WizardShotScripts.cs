@@ -525,12 +525,12 @@ public class WizardShotScripts : MonoBehaviour
 					}
 				} else {
 					lastShotTime = curreTime;
-					lastTime = curreTime;
 
 					GameObject[] objs = GameObject.FindGameObjectsWithTag ("Bullet");
 					if (objs.Length == 0){  
 						shottt = shot;
 						end.SetActive(true);
+						blueStart =false;
 					}
 					bRBtn = false;
 					bLBtn = false;
@@ -663,12 +663,12 @@ public class WizardShotScripts : MonoBehaviour
 				} else {
 
 					lastShotTime = curreTime;
-					lastTime = curreTime;
 					
 					GameObject[] objs = GameObject.FindGameObjectsWithTag ("Bullet");
 					if (objs.Length == 0){  
 						shottt = shot;
 						end1.SetActive(true);
+						yellowStart =false;
 					}
 					yLBtn = false;
 					yRBtn = false;

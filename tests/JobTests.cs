@@ -117,6 +117,13 @@ public class JobTests
 		Play("wait 0.6");
 		Assert.True(game.end.activeSelf);
 		Assert.Equal(1, game.shottt);
+		// The window stays closed, after the end panel shows and while a bullet still flies.
+		Play("BlueLAttack", "wait 0.05");
+		Assert.Equal(1, game.shot);
+		game = Duel("EndFinish", "EndFinish", "roundaniFinish4", "YellowLAttack", "wait 10.5", "YellowRAttack");
+		Assert.Equal(1, game.shot);
+		Play("hit Untagged", "wait 0.05");
+		Assert.True(game.end1.activeSelf);
 	}
 
 	[Fact]
