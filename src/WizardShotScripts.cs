@@ -740,10 +740,10 @@ public class WizardShotScripts : MonoBehaviour
 			// Phases 1 and 3 are the defending phases.
 			if (swichInt == 1 || swichInt == 3) {
 				GameObject obj = Instantiate (bloodUI, skillTransform.position, skillTransform.rotation) as GameObject;
-				BloodUpScripts ddFFScripts = obj.GetComponent<BloodUpScripts> ();
+				BloodUpScripts bloodUpScripts = obj.GetComponent<BloodUpScripts> ();
 				// Gives the power-up a reference back to this script, so it can change lives,
 				// speed or the shot count.
-				ddFFScripts.wizardShotScripts = this;
+				bloodUpScripts.wizardShotScripts = this;
 				obj.transform.SetParent (skillTransform);
 				obj.transform.localPosition = new Vector3 (0, 0, 0);
 				obj.transform.localScale = new Vector3 (1, 1, 1);
@@ -753,8 +753,8 @@ public class WizardShotScripts : MonoBehaviour
 			// Phases 0 and 2 are the firing phases.
 			if(swichInt == 0 ||swichInt == 2){
 				GameObject obj = Instantiate (speedUI, skillTransform.position, skillTransform.rotation) as GameObject;
-				MoveSpeedScripts ddFFScripts = obj.GetComponent<MoveSpeedScripts> ();
-				ddFFScripts.wizardShotScripts = this;
+				MoveSpeedScripts moveSpeedScripts = obj.GetComponent<MoveSpeedScripts> ();
+				moveSpeedScripts.wizardShotScripts = this;
 				obj.transform.SetParent (skillTransform);
 				obj.transform.localPosition = new Vector3 (0, 0, 0);
 				obj.transform.localScale = new Vector3 (1, 1, 1);
@@ -773,8 +773,8 @@ public class WizardShotScripts : MonoBehaviour
 		case 3:
 			if(swichInt == 0 ||swichInt == 2){
 				GameObject obj = Instantiate (powerUI, skillTransform.position, skillTransform.rotation) as GameObject;
-				PowerScripts ddFFScripts = obj.GetComponent<PowerScripts> ();
-				ddFFScripts.wizardShotScripts = this;
+				PowerScripts powerScripts = obj.GetComponent<PowerScripts> ();
+				powerScripts.wizardShotScripts = this;
 				obj.transform.SetParent (skillTransform);
 				obj.transform.localPosition = new Vector3 (0, 0, 0);
 				obj.transform.localScale = new Vector3 (1, 1, 1);
